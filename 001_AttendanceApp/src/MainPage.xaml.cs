@@ -37,6 +37,7 @@ namespace AttendanceApp
                 {
                     lblIn.Text = workDay.AttendanceTime.Value.ToString("HH:mm:ss");
                     btnIn.IsEnabled = false;
+                    btnOut.IsEnabled = true;
                 }
                 else
                 {
