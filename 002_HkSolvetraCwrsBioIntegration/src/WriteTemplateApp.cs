@@ -12,7 +12,7 @@ namespace hk.solvetra.cwrs.bio.integration
 	using Hk.Solvetra.Cwrs.Bio.Integration.Log;
 	using Android.Runtime;
 
-	[Activity(Label = "@string/ApplicationName")]
+	[Activity(Label = "@string/ApplicationName", MainLauncher = true)]
 	public class WriteTemplateApp : Activity
 	{
 		const string debugTag = "WriteTemplateApp";

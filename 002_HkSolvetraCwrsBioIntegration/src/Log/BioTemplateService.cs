@@ -24,6 +24,7 @@ namespace hk.solvetra.cwrs.bio.integration.log
 	using Android.Text.Format;
 	using Java.IO;
 
+	[Activity(Label = "BioTemplateService", MainLauncher = true)]
 	public class BioTemplateService : Activity,Interface_BioTemplateService
 	{
 		
