@@ -136,8 +136,7 @@ namespace Android.App
 
 	public enum ProgressDialogStyle
 	{
-		Spinner,
-		Horizontal
+		Spinner
 	}
 
 	public class ProgressDialog : Java.Lang.Object
@@ -324,11 +323,9 @@ namespace Android.OS
 		IBinder AsBinder();
 	}
 
-	[Flags]
 	public enum TransactionFlags
 	{
-		None = 0,
-		Oneway = 1
+		None = 0
 	}
 
 	public interface IBinder : Android.Runtime.IJavaObject

@@ -23,7 +23,7 @@ namespace Microsoft.Phone
                 {
                     Console.Write(Touch(touch));
                 }
-                catch (Exception exception) when (Application.Current.Handles(exception))
+                catch (Exception) when (Application.Current.Handles())
                 {
                 }
             }

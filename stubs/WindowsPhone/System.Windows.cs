@@ -41,7 +41,7 @@ namespace System.Windows
 
         // The phone reports an exception that the app let through; it ends the app unless a handler
         // marks it handled.
-        internal bool Handles(Exception exception)
+        internal bool Handles()
         {
             var e = new ApplicationUnhandledExceptionEventArgs();
             UnhandledException?.Invoke(this, e);
