@@ -1,5 +1,7 @@
 using System.Security;
 using Android;
+using Android.App;
+using Android.Content;
 using Hk.Solvetra.Cwrs.Bio.Integration;
 using Hk.Solvetra.Cwrs.Bio.Integration.Log;
 using Xunit;
@@ -9,6 +11,16 @@ namespace Tests
 	// Each test drives the app through the device stand-in and leaves no activity open.
 	public class BioIntegrationTests
 	{
+		// Another app on the device that listens for the template's action.
+		[BroadcastReceiver]
+		[IntentFilter(new[] { "com.action.send.template" })]
+		class TemplateListener : BroadcastReceiver
+		{
+			public override void OnReceive(Context context, Intent intent)
+			{
+			}
+		}
+
 		[Fact]
 		public void WriteTemplateFromAnotherAppShowsInWriteTemplateApp()
 		{
@@ -18,6 +30,7 @@ namespace Tests
 
 			Device.Do("back");
 			Assert.Contains("edt_receivedBio: tmpl-42\n", screen);
+			// The template stays in this app: TemplateListener does not get it.
 			Assert.EndsWith("broadcast com.action.send.template template=tmpl-42, received by: UpdateUiReceiver\n", screen);
 		}
 
@@ -50,6 +63,24 @@ namespace Tests
 			Assert.Equal(requested, Device.Do("click MyButton"));
 			Assert.Equal(requested, Device.Do("click btnInvoke"));
 			Assert.Equal("(home screen)\n", Device.Do("back"));
+		}
+
+		[Fact]
+		public void BioTemplateServiceRunsWithoutTheBioReaderOrNfc()
+		{
+			Device.Do("nfc off");
+			try
+			{
+				Device.Do("start BioTemplateService");
+				Device.Do("kill BioReaderService");
+
+				Assert.Contains("\n  textView1: \n", Device.Do("click buttonRequest"));
+				Assert.Equal("(home screen)\n", Device.Do("back"));
+			}
+			finally
+			{
+				Device.Do("nfc on");
+			}
 		}
 
 		class BioServiceRecorder : IBioServiceStub

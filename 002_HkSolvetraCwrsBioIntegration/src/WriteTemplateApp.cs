@@ -62,7 +62,9 @@ namespace hk.solvetra.cwrs.bio.integration
 			reveiver = new UpdateUiReceiver ();
 			
 			btn_test.Click += delegate {
-				service.WriteTemplate ("123", "ajh", 1);
+				if (service != null) {
+					service.WriteTemplate ("123", "ajh", 1);
+				}
 			};
 		}
 		
@@ -75,13 +77,22 @@ namespace hk.solvetra.cwrs.bio.integration
 		{
 			base.OnPause ();
 		}
+		
+		protected override void OnDestroy ()
+		{
+			base.OnDestroy ();
+			this.ApplicationContext.UnbindService (serviceConnection);
+			edt_tmplate = null;
+		}
 			
 		
 		public static void ChangeTemp(string template)
 		{
 			
 			System.Console.Out.WriteLine("ChangeTemp CALLED");  
-			edt_tmplate.Text = template;
+			if (edt_tmplate != null) {
+				edt_tmplate.Text = template;
+			}
 		}
 				
 		void initialNFC ()

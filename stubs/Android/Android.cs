@@ -241,6 +241,8 @@ namespace Android.Content
 
 		public Context ApplicationContext => this;
 
+		public string PackageName => Device.Package;
+
 		public bool BindService(Intent service, IServiceConnection conn, Bind flags) => Device.BindService(this, service, conn);
 
 		public void UnbindService(IServiceConnection conn) => Device.UnbindService(conn);
@@ -269,9 +271,17 @@ namespace Android.Content
 
 		public string Action { get; private set; }
 
+		internal string Package { get; private set; }
+
 		public Intent SetAction(string action)
 		{
 			Action = action;
+			return this;
+		}
+
+		public Intent SetPackage(string packageName)
+		{
+			Package = packageName;
 			return this;
 		}
 
@@ -449,8 +459,8 @@ namespace Android.Nfc
 	{
 		public const string ExtraTag = "android.nfc.extra.TAG";
 
-		// The stand-in device has NFC.
-		public static NfcAdapter GetDefaultAdapter(Context context) => new NfcAdapter();
+		// None on a device without NFC hardware (the runner's line "nfc off").
+		public static NfcAdapter GetDefaultAdapter(Context context) => Device.Nfc ? new NfcAdapter() : null;
 
 		// Foreground dispatch is never enabled here, so there is nothing to stop.
 		public void DisableForegroundDispatch(Android.App.Activity activity)

@@ -2,7 +2,8 @@
 // service or its caller is not part of this app), delivers broadcasts to the receivers registered for
 // them, posts notifications and inflates layouts. Main reads lines from standard input and prints the
 // foreground activity's views, and the notifications and broadcasts of that line, after each:
-// start ACTIVITY, click ID, back, call WriteTemplate SESSION TEMPLATE RESULT, call ResultLog TEXT.
+// start ACTIVITY, click ID, back, call WriteTemplate SESSION TEMPLATE RESULT, call ResultLog TEXT,
+// kill SERVICE (that service's process ends), nfc off and nfc on (a device without, or with, NFC).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,11 +24,12 @@ namespace Android
 	{
 		static readonly Assembly App = typeof(Device).Assembly;
 		static readonly XNamespace Ns = "http://schemas.android.com/apk/res/android";
-		static readonly string Package = (string)XElement.Load(Resource("Properties/AndroidManifest.xml")).Attribute("package");
+		internal static readonly string Package = (string)XElement.Load(Resource("Properties/AndroidManifest.xml")).Attribute("package");
 		static readonly Stack<Activity> activities = new Stack<Activity>();
 		static readonly Dictionary<IServiceConnection, Service> bound = new Dictionary<IServiceConnection, Service>();
 		static readonly StringBuilder events = new StringBuilder();
 		internal static readonly NotificationManager Notifications = new NotificationManager();
+		internal static bool Nfc = true;
 
 		public static void Main()
 		{
@@ -74,6 +76,18 @@ namespace Android
 			else if (words[0] == "call")
 			{
 				Call(words[1], words.Skip(2).ToArray());
+			}
+			else if (words[0] == "kill")
+			{
+				// Its clients lose the service and keep their binding.
+				foreach (IServiceConnection connection in bound.Where(b => b.Value.GetType().Name == words[1]).Select(b => b.Key))
+				{
+					connection.OnServiceDisconnected(new ComponentName());
+				}
+			}
+			else if (words[0] == "nfc")
+			{
+				Nfc = words[1] == "on";
 			}
 			else
 			{
@@ -158,10 +172,11 @@ namespace Android
 		}
 
 		// The services and receivers that the device knows: those with that attribute whose
-		// [IntentFilter] has the action.
+		// [IntentFilter] has the action, in this app or in another built against it (a test's).
 		static IEnumerable<Type> Registered(Type attribute, string action)
 		{
-			return App.GetTypes().Where(t => t.IsDefined(attribute) && t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains(action)));
+			return AppDomain.CurrentDomain.GetAssemblies().Where(a => a == App || a.GetReferencedAssemblies().Any(r => r.Name == App.GetName().Name))
+				.SelectMany(a => a.GetTypes()).Where(t => t.IsDefined(attribute) && t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains(action)));
 		}
 
 		static bool InThisApp(object component) => component.GetType().Namespace.StartsWith(Package);
@@ -205,12 +220,12 @@ namespace Android
 			public bool Transact(int code, Parcel data, Parcel reply, TransactionFlags flags) => binder.Transact(code, data, reply, flags);
 		}
 
-		// A new receiver each time, as for a receiver in the manifest; one that fails does not stop
-		// the sender.
+		// A new receiver each time, as for a receiver in the manifest, in the intent's package if it
+		// names one; one that fails does not stop the sender.
 		internal static void Broadcast(Context sender, Intent intent)
 		{
 			events.Append("  broadcast " + intent.Action + string.Concat(intent.Extras.Select(e => " " + e.Key + "=" + e.Value)) + ", received by:");
-			foreach (Type type in Registered(typeof(BroadcastReceiverAttribute), intent.Action))
+			foreach (Type type in Registered(typeof(BroadcastReceiverAttribute), intent.Action).Where(t => intent.Package == null || t.Namespace.StartsWith(intent.Package)))
 			{
 				try
 				{

@@ -203,6 +203,9 @@ namespace hk.solvetra.cwrs.bio.integration.log
 			delegate{
 				
 				actionName = action_requestTemplate;
+				if (service == null) {
+					return;
+				}
 
 				result = service.RequestTemplate(sessionId);
 				tv.Text = result;
@@ -231,7 +234,7 @@ namespace hk.solvetra.cwrs.bio.integration.log
 
 		void ReleaseService ()
 		{
-			if (this.IsBound) {
+			if (this.serviceConnection != null) {
 				this.ApplicationContext.UnbindService(serviceConnection);
 				this.IsBound = false;
 				this.serviceConnection = null;
@@ -245,7 +248,9 @@ namespace hk.solvetra.cwrs.bio.integration.log
 		protected override void OnPause()
 		{
 			base.OnPause ();
-			mAdapter.DisableForegroundDispatch (this);
+			if (mAdapter != null) {
+				mAdapter.DisableForegroundDispatch (this);
+			}
 		}
 
 		protected override  void OnNewIntent(Intent intent)

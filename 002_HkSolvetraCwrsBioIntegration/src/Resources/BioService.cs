@@ -99,7 +99,8 @@ namespace hk.solvetra.cwrs.bio.integration.Resources
 	   		//set action data
 	   		i.PutExtra("template",template);
 	   
-	   		//send broadcast to your receiver
+	   		//send broadcast to your receiver, in this app only
+	   		i.SetPackage(context.PackageName);
 	   		context.SendBroadcast(i);
 		}	
 	}
