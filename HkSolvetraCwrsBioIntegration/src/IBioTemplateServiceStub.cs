@@ -6,10 +6,9 @@ namespace Hk.Solvetra.Cwrs.Bio.Integration
 	public abstract class IBioTemplateServiceStub : Binder, Android.OS.IInterface, Android.Runtime.IJavaObject,System.IDisposable, IBioTemplateService
 	{
 		const String descriptor = "hk.solvetra.cwrs.bio.integration.IBioTemplateService";
-		internal const int TransactionRequestTemplate = (int)Android.OS.Binder.FirstCallTransaction + 0;
-		internal const int TransactionSetTemplateMode = (int)Android.OS.Binder.FirstCallTransaction + 1;
-		internal const int TransactionVerifyTemplate = (int)Android.OS.Binder.FirstCallTransaction + 2;
-		const int InterfaceTransaction = 1598968902;
+		internal const int TransactionRequestTemplate = Android.OS.Binder.FirstCallTransaction + 0;
+		internal const int TransactionSetTemplateMode = Android.OS.Binder.FirstCallTransaction + 1;
+		internal const int TransactionVerifyTemplate = Android.OS.Binder.FirstCallTransaction + 2;
 
 		public abstract string RequestTemplate(string sessionId);
 

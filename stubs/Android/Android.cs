@@ -348,6 +348,7 @@ namespace Android.OS
 	public class Binder : Java.Lang.Object, IBinder
 	{
 		public const int FirstCallTransaction = 1;
+		public const int InterfaceTransaction = 1598968902;
 
 		IInterface owner;
 		string descriptor;

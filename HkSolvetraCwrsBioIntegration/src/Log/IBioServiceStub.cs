@@ -6,9 +6,8 @@ namespace Hk.Solvetra.Cwrs.Bio.Integration.Log
 	public abstract class IBioServiceStub : Binder, Android.OS.IInterface, Android.Runtime.IJavaObject, System.IDisposable, IBioService
 	{
 		const String descriptor = "hk.solvetra.cwrs.bio.integration.log.IBioService";
-		internal const int TransactionResultLog = (int)Android.OS.Binder.FirstCallTransaction + 0;
-		internal const int TransactionWriteTemplate = (int)Android.OS.Binder.FirstCallTransaction + 1;
-		const int InterfaceTransaction = 1598968902;
+		internal const int TransactionResultLog = Android.OS.Binder.FirstCallTransaction + 0;
+		internal const int TransactionWriteTemplate = Android.OS.Binder.FirstCallTransaction + 1;
 
 		public abstract void ResultLog(string logDetail);
 
