@@ -10,7 +10,7 @@ namespace hk.solvetra.cwrs.bio.integration
 	[Activity(Label = "BioServiceConnection")]			
 	public class BioServiceConnection : Java.Lang.Object, IServiceConnection
 	{
-		WriteTemplateApp bioService;
+		WriteTemplateApp writeTemplateApp;
 		
 		public IBioService Service {
 			get;
@@ -18,22 +18,22 @@ namespace hk.solvetra.cwrs.bio.integration
 		}
 
 		// Constructor needs updating if activity class renamed
-		public BioServiceConnection(WriteTemplateApp bioService)
+		public BioServiceConnection(WriteTemplateApp writeTemplateApp)
 		{
-			this.bioService = bioService;
+			this.writeTemplateApp = writeTemplateApp;
 		}
 
 		public void OnServiceConnected (ComponentName name, IBinder service)
 		{
 			Service = IBioServiceStub.AsInterface(service);
-			bioService.service = Service;
-			bioService.IsBound = (Service != null);
+			writeTemplateApp.service = Service;
+			writeTemplateApp.IsBound = (Service != null);
 		}
 
 		public void OnServiceDisconnected (ComponentName name)
 		{
-			bioService.service = null;
-			bioService.IsBound = false;
+			writeTemplateApp.service = null;
+			writeTemplateApp.IsBound = false;
 		}
 	}
 }
