@@ -105,7 +105,7 @@ namespace hk.solvetra.cwrs.bio.integration.log
 				cardKey = new byte[16];
 					
 				for(int i=0;i<16;i++){
-				 	cardKey [i] = (byte)0xff;
+				 	cardKey [i] = 0xff;
 				}
 				
 				this.progressDialog = new ProgressDialog (this.activity);
@@ -161,7 +161,7 @@ namespace hk.solvetra.cwrs.bio.integration.log
 				byte[] cardKey = new byte[16];
 				for(int i=0; i<16; i++)
 				{
-					cardKey[i] = (byte)0xff;
+					cardKey[i] = 0xff;
 				}
 				System.Console.Out.WriteLine(str);
 				
