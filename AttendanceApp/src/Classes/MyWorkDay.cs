@@ -71,10 +71,9 @@ namespace AttendanceApp.Classes
                 // The duration is stored as a time of day on the attendance date, e.g. 08:15 to
                 // 16:45 gives AttendanceDay plus 8:30:00. Days are dropped, so a span of 25 hours
                 // wraps to 1 hour.
-                Nullable<DateTime> leaveTime = workDay.attendanceDay.AddHours(hours)
-                                                                    .AddMinutes(minutes)
-                                                                    .AddSeconds(seconds);
-                return leaveTime;
+                return workDay.attendanceDay.AddHours(hours)
+                                            .AddMinutes(minutes)
+                                            .AddSeconds(seconds);
             }
             return null;
         }
