@@ -36,10 +36,10 @@ namespace AttendanceApp
             {
                 // The Tag of each month TextBlock must be a month number from 1 to 12, or the
                 // DateTime constructor throws.
-                int x = Convert.ToInt32(((TextBlock)sender).Tag);
+                int month = Convert.ToInt32(((TextBlock)sender).Tag);
                 int year = Convert.ToInt32(txtYear.Text);
 
-                DateTime from = new DateTime(year, x, 1);
+                DateTime from = new DateTime(year, month, 1);
                 // The range runs up to the first of the next month; for a tap on March 2013 it is
                 // 1 Mar 2013 to 1 Apr 2013.
                 DateTime to = from.AddMonths(1);
