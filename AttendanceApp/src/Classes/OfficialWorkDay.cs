@@ -12,8 +12,7 @@ namespace AttendanceApp.Classes
 {
     /// <summary>
     /// Mapped by LINQ to SQL into the local database through AttendanceDataContext.OfficalWorkDays;
-    /// the class declares no primary key column, and the shown code never reads or writes this
-    /// table.
+    /// the class declares no primary key column.
     /// </summary>
     [Table]
     public class OfficialWorkDay
